@@ -108,17 +108,17 @@ internal sealed class LanguagePicker : ComboBox {
 		try {
 			// The clip and transform map a 30 by 20 logical canvas onto r; both are undone by the
 			// Restore in finally.
-			g.SetClip(r, System.Drawing.Drawing2D.CombineMode.Intersect);
+			g.SetClip(r, CombineMode.Intersect);
 			g.TranslateTransform(r.Left, r.Top);
 			g.ScaleTransform(r.Width / 30f, r.Height / 20f);
 			// Stripes are drawn without antialiasing so adjacent bands meet on whole pixels;
 			// shapes with curves switch it on.
-			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
+			g.SmoothingMode = SmoothingMode.None;
 			g.FillRectangle(Brushes.White, 0, 0, 30, 20);
 			switch (code) {
 				case "cs":
 					Fill(g, 0xD7141A, 0, 10, 30, 10);
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					using (SolidBrush blue = Brush(0x11457E))
 						g.FillPolygon(blue, new[] { new PointF(0, 0), new PointF(15, 10), new PointF(0, 20) });
 					break;
@@ -127,7 +127,7 @@ internal sealed class LanguagePicker : ComboBox {
 					// shows through the odd ones.
 					for (int line = 0; line < 13; line += 2) Fill(g, 0xB31942, 0, 20 * line / 13f, 30, 20f / 13);
 					Fill(g, 0x0A3161, 0, 0, 12, 14f * 10 / 13);
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					for (int row = 0; row < 9; row++) {
 						int stars = row % 2 == 0 ? 6 : 5;
 						for (int column = 0; column < stars; column++)
@@ -137,7 +137,7 @@ internal sealed class LanguagePicker : ComboBox {
 				}
 				case "zh":
 					Fill(g, 0xDE2910, 0, 0, 30, 20);
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					using (SolidBrush yellow = Brush(0xFFDE00)) {
 						Star(g, yellow, 5, 5, 3, -Math.PI / 2);
 						foreach (PointF p in new[] { new PointF(10, 2), new PointF(12, 4), new PointF(12, 7), new PointF(10, 9) })
@@ -153,7 +153,7 @@ internal sealed class LanguagePicker : ComboBox {
 					break;
 				case "vi":
 					Fill(g, 0xDA251D, 0, 0, 30, 20);
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					using (SolidBrush yellow = Brush(0xFFFF00)) Star(g, yellow, 15, 10, 6, -Math.PI / 2);
 					break;
 				case "de":
@@ -166,11 +166,11 @@ internal sealed class LanguagePicker : ComboBox {
 					Fill(g, 0xE1000F, 20, 0, 10, 20);
 					break;
 				case "ja":
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					using (SolidBrush red = Brush(0xBC002D)) g.FillEllipse(red, 9, 4, 12, 12);
 					break;
 				case "ko":
-					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.SmoothingMode = SmoothingMode.AntiAlias;
 					DrawTrigram(g, 7.37f, 4.92f, -56.31f, false, false);
 					DrawTrigram(g, 22.63f, 4.92f, 56.31f, true, false);
 					DrawTrigram(g, 7.37f, 15.08f, 56.31f, false, true);
@@ -181,7 +181,7 @@ internal sealed class LanguagePicker : ComboBox {
 					g.RotateTransform(33.69f);
 					using (SolidBrush red = Brush(0xCD2E3A)) g.FillEllipse(red, -5, -5, 10, 10);
 					using (SolidBrush blue = Brush(0x0047A0))
-					using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath()) {
+					using (GraphicsPath path = new GraphicsPath()) {
 						path.AddArc(-5, -5, 10, 10, 0, 180);
 						path.AddArc(-5, -2.5f, 5, 5, 180, -180);
 						path.AddArc(0, -2.5f, 5, 5, 180, 180);
