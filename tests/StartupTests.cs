@@ -27,14 +27,14 @@ public class StartupTests {
         return Process.Start(info);
     }
 
-    private static string LogIn(string folder) {
+    private static string LogPathIn(string folder) {
         return Path.Combine(folder, "SyveRix", "MediaStudio", "spusteni.log");
     }
 
     [Fact]
     public void StartShowsTheWindowAndLogsInTheSystemLanguage() {
         string dataHome = NewFolder();
-        string log = LogIn(dataHome);
+        string log = LogPathIn(dataHome);
         using (Process studio = Start(dataHome, true, null)) {
             try {
                 Stopwatch clock = Stopwatch.StartNew();
@@ -52,7 +52,7 @@ public class StartupTests {
     [Fact]
     public void FailureIsLoggedAndReportedAfterTheFullLogIsSetAside() {
         string dataHome = NewFolder();
-        string log = LogIn(dataHome);
+        string log = LogPathIn(dataHome);
         Directory.CreateDirectory(Path.GetDirectoryName(log));
         File.WriteAllText(log, new string('x', 262145));
         using (Process studio = Start(dataHome, false, null)) {
@@ -77,8 +77,8 @@ public class StartupTests {
         using (Process studio = Start(dataHome, false, tempFolder)) {
             string errors = studio.StandardError.ReadToEnd();
             Assert.True(studio.WaitForExit(60000));
-            Assert.Contains("Protokoll: " + LogIn(tempFolder), errors);
+            Assert.Contains("Protokoll: " + LogPathIn(tempFolder), errors);
         }
-        Assert.Contains("System.TypeInitializationException", File.ReadAllText(LogIn(tempFolder)));
+        Assert.Contains("System.TypeInitializationException", File.ReadAllText(LogPathIn(tempFolder)));
     }
 }
